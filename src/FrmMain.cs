@@ -24,6 +24,7 @@ namespace Update
         {
             InitializeComponent();
             SetStyles();
+            CreateHandle();
             if (args.Length == 0)
             {
                 MessageBox.Show("我只是更新程序，不要乱点我！");
