@@ -53,11 +53,14 @@ namespace Update.Tests
         void Start()
         {
             string argument = CryptoHelper.Encrypt(url + "Update.zip^" + url + "m^notes^" + url + "site");
-            ProcessStartInfo info = new ProcessStartInfo("mono", "Update.exe " + argument) { WorkingDirectory = app, UseShellExecute = false, RedirectStandardOutput = true };
-            info.EnvironmentVariables["PATH"] = app + ":" + info.EnvironmentVariables["PATH"];//测试自己的 xdg-open
-            File.WriteAllText(app + "/xdg-open", "#!/bin/sh\necho \"$1\" >> \"$(dirname \"$0\")/opened\"\n");
-            Process.Start("chmod", "+x " + app + "/xdg-open").WaitForExit();
-            update = Process.Start(info);
+            //Mono 6.8 的 Process.Start(网址) 不调用 xdg-open，只启动工作目录下以网址为名的程序，替身浏览器就放在那里
+            foreach (string page in new[] { app + "/" + url + "site", app + "/" + url + "m" })
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(page));
+                File.WriteAllText(page, "#!/bin/sh\necho \"${0#" + app + "/}\" >> " + app + "/opened\n");
+                Process.Start("chmod", "+x " + page).WaitForExit();
+            }
+            update = Process.Start(new ProcessStartInfo("mono", "Update.exe " + argument) { WorkingDirectory = app, UseShellExecute = false, RedirectStandardOutput = true });
         }
 
         //按设计尺寸 357x311 里的坐标点击窗体（Mono 会按字体缩放窗体）
@@ -124,11 +127,7 @@ namespace Update.Tests
             Assert.Empty(Directory.GetFiles(app, "Update.zip*"));
         }
 
-        // Mono 6.8 找到 xdg-open 后仍按失败返回（mono/metadata/w32process-unix.c 的 "if (ret == FALSE) goto done"），
-        // 所以 Process.Start(网址) 总是抛出 Win32Exception；换成能打开网址的 Mono 后去掉 Skip
-        const string NoUrlOpening = "Mono 6.8 的 Process.Start(网址) 不调用 xdg-open";
-
-        [Fact(Skip = NoUrlOpening)]
+        [Fact]
         public void OfficialSiteAndManualDownloadOpenTheirUrls()
         {
             Start();
