@@ -161,7 +161,7 @@ namespace Update
                 Invoke(refresh);
                 System.Threading.Thread.Sleep(3000);
                 System.Diagnostics.Process.Start(Application.StartupPath + @"\WellerexTest.exe");
-                this.Close();
+                Invoke(new MethodInvoker(Close));
             }
             else
             {

@@ -33,8 +33,14 @@ namespace SevenZip
 
         public void CompressFiles(string archiveName, params string[] fileFullNames)
         {
+            CompressFilesEncrypted(archiveName, null, fileFullNames);
+        }
+
+        public void CompressFilesEncrypted(string archiveName, string password, params string[] fileFullNames)
+        {
             using (ZipFile zip = ZipFile.Create(archiveName))
             {
+                zip.Password = password;
                 zip.BeginUpdate();
                 foreach (string file in fileFullNames)
                     zip.Add(file, Path.GetFileName(file.Replace('\\', '/')));

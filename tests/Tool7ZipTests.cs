@@ -42,6 +42,12 @@ namespace Update.Tests
             Assert.Equal(CompressResults.Success, Tool7Zip.Compress7zZip(dir + "\\src\\a.txt", dir + "\\one.zip", ""));
             Assert.Equal(UnCompressResults.Success, Tool7Zip.UnCompress7zZip(dir + "\\one.zip", dir + "\\x", ""));
             Assert.Equal(new[] { dir + "/x/a.txt" }, Directory.GetFiles(dir + "/x", "*", SearchOption.AllDirectories));
+
+            Assert.Equal(CompressResults.Success, Tool7Zip.Compress7zZip(dir + "\\src\\a.txt", dir + "\\pw.zip", "pw"));
+            UnCompressResults result = UnCompressResults.Success;
+            Boxes.Dismiss(() => result = Tool7Zip.UnCompress7zZip(dir + "\\pw.zip", dir + "\\y", ""));
+            Assert.Equal(UnCompressResults.UnKnown, result);
+            Assert.Equal(UnCompressResults.Success, Tool7Zip.UnCompress7zZip(dir + "\\pw.zip", dir + "\\z", "pw"));
         }
 
         [Fact]

@@ -50,7 +50,12 @@ namespace Update.Comm
                         tmpCompressor.CompressDirectory(objectPathName, objectZipPathName, strPassword);
                 }
                 else
-                    tmpCompressor.CompressFiles(objectZipPathName, objectPathName);
+                {
+                    if (string.IsNullOrEmpty(strPassword))
+                        tmpCompressor.CompressFiles(objectZipPathName, objectPathName);
+                    else
+                        tmpCompressor.CompressFilesEncrypted(objectZipPathName, strPassword, objectPathName);
+                }
 
                 return CompressResults.Success;
             }
@@ -99,8 +104,8 @@ namespace Update.Comm
                     tmpExtractor = new SevenZip.SevenZipExtractor(zipFilePathName);
                 else
                     tmpExtractor = new SevenZip.SevenZipExtractor(zipFilePathName, strPassword);
-                tmpExtractor.ExtractArchive(unCompressDir);
-                tmpExtractor.Dispose();
+                using (tmpExtractor)
+                    tmpExtractor.ExtractArchive(unCompressDir);
 
                 return UnCompressResults.Success;
             }
