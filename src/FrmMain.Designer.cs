@@ -27,10 +27,10 @@ namespace Update
             this.imgIco = new System.Windows.Forms.PictureBox();
             this.lblTitle = new System.Windows.Forms.Label();
             this.timDownTime = new System.Windows.Forms.Timer(this.components);
-            this.imgColse = new System.Windows.Forms.PictureBox();
+            this.imgClose = new System.Windows.Forms.PictureBox();
             this.pnlShow.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.imgIco)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.imgColse)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.imgClose)).BeginInit();
             this.SuspendLayout();
             // 
             // pnlShow
@@ -142,17 +142,17 @@ namespace Update
             this.timDownTime.Interval = 500;
             this.timDownTime.Tick += new System.EventHandler(this.timDownTime_Tick);
             // 
-            // imgColse
+            // imgClose
             // 
-            this.imgColse.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("imgColse.BackgroundImage")));
-            this.imgColse.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
-            this.imgColse.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.imgColse.Location = new System.Drawing.Point(318, 4);
-            this.imgColse.Name = "imgColse";
-            this.imgColse.Size = new System.Drawing.Size(32, 29);
-            this.imgColse.TabIndex = 3;
-            this.imgColse.TabStop = false;
-            this.imgColse.Click += new System.EventHandler(this.imgColse_Click);
+            this.imgClose.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("imgClose.BackgroundImage")));
+            this.imgClose.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
+            this.imgClose.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.imgClose.Location = new System.Drawing.Point(318, 4);
+            this.imgClose.Name = "imgClose";
+            this.imgClose.Size = new System.Drawing.Size(32, 29);
+            this.imgClose.TabIndex = 3;
+            this.imgClose.TabStop = false;
+            this.imgClose.Click += new System.EventHandler(this.imgClose_Click);
             // 
             // FrmMain
             // 
@@ -160,7 +160,7 @@ namespace Update
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(90)))), ((int)(((byte)(141)))), ((int)(((byte)(186)))));
             this.ClientSize = new System.Drawing.Size(357, 311);
-            this.Controls.Add(this.imgColse);
+            this.Controls.Add(this.imgClose);
             this.Controls.Add(this.lblTitle);
             this.Controls.Add(this.imgIco);
             this.Controls.Add(this.pnlShow);
@@ -171,13 +171,13 @@ namespace Update
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "萝莉云更新程序";
             this.TopMost = true;
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FrmDownCodecs_FormClosing);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FrmMain_FormClosing);
             this.Load += new System.EventHandler(this.FrmMain_Load);
             this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.FrmMain_MouseDown);
             this.pnlShow.ResumeLayout(false);
             this.pnlShow.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.imgIco)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.imgColse)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.imgClose)).EndInit();
             this.ResumeLayout(false);
         }
 
@@ -191,6 +191,6 @@ namespace Update
         private System.Windows.Forms.Button btnGw;
         private System.Windows.Forms.Timer timDownTime;
         private System.Windows.Forms.RichTextBox txtUpdate;
-        private System.Windows.Forms.PictureBox imgColse;
+        private System.Windows.Forms.PictureBox imgClose;
     }
 }

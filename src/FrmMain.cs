@@ -96,7 +96,7 @@ namespace Update
             }
         }
 
-        private void FrmDownCodecs_FormClosing(object sender, FormClosingEventArgs e)
+        private void FrmMain_FormClosing(object sender, FormClosingEventArgs e)
         {
             XL.XL_StopTask(xlHandle);
             XL.XL_DeleteTask(xlHandle);
@@ -201,7 +201,7 @@ namespace Update
             }
         }
 
-        private void imgColse_Click(object sender, EventArgs e)
+        private void imgClose_Click(object sender, EventArgs e)
         {
             Close();
         }

@@ -122,7 +122,7 @@ namespace Update.Tests
             Start();
             for (int i = 0; i < 300 && !File.Exists(app + "/Update.zip.td"); i++)
                 Thread.Sleep(100);
-            Click(334, 18);//imgColse
+            Click(334, 18);//imgClose
             Assert.True(update.WaitForExit(30000));
             Assert.Empty(Directory.GetFiles(app, "Update.zip*"));
         }
