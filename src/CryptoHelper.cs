@@ -8,7 +8,7 @@ public static class CryptoHelper
     public static string Encrypt(string QStr)
     {
         if (QStr != null)
-            return Update.DESCrypt.string_Encrypt(QStr.ToString(), Password);
+            return Update.DESCrypt.string_Encrypt(QStr, Password);
         return null;
     }
     /// <summary>
@@ -18,7 +18,7 @@ public static class CryptoHelper
     public static string Decrypt(string QStr)
     {
         if (QStr != null)
-            return Update.DESCrypt.string_Decrypt(QStr.ToString(), Password);
+            return Update.DESCrypt.string_Decrypt(QStr, Password);
         return null;
     }
 }

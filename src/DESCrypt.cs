@@ -1,9 +1,7 @@
 using System;
-using System.Linq;
 using System.Text;
 using System.Security.Cryptography;
 using System.IO;
-using System.Xml.Serialization;
 
 namespace Update
 {
@@ -57,8 +55,7 @@ namespace Update
                 byte[] inputByteArray = new byte[pToDecrypt.Length / 2];
                 for (int x = 0; x < pToDecrypt.Length / 2; x++)
                 {
-                    int i = (Convert.ToInt32(pToDecrypt.Substring(x * 2, 2), 16));
-                    inputByteArray[x] = (byte)i;
+                    inputByteArray[x] = (byte)Convert.ToInt32(pToDecrypt.Substring(x * 2, 2), 16);
                 }
                 des.Key = Encoding.Default.GetBytes(sKey);
                 des.IV = Encoding.Default.GetBytes(sKey);
@@ -67,7 +64,7 @@ namespace Update
                 cs.Write(inputByteArray, 0, inputByteArray.Length);
                 cs.FlushFinalBlock();
 
-                return System.Text.Encoding.Default.GetString(ms.ToArray());
+                return Encoding.Default.GetString(ms.ToArray());
             }
             catch
             {

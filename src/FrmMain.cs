@@ -10,7 +10,7 @@ namespace Update
     {
         [DllImport("user32.dll")]
         public static extern bool ReleaseCapture();
-        [DllImportAttribute("user32.dll")]
+        [DllImport("user32.dll")]
         public static extern bool SendMessage(IntPtr hwnd, int wMsg, int wParam, int lParam);
 
         private string GwUrl = string.Empty;
@@ -77,9 +77,8 @@ namespace Update
                     txtUpdate.AppendText("\r\n一秒后开始下载，初始化下载引擎中！");
                 };
                 Invoke(refresh);
-                System.Threading.Thread.Sleep(1000);
-                var Result = XL.XL_Init();
-                if (Result)
+                Thread.Sleep(1000);
+                if (XL.XL_Init())
                 {
                     string filename = System.IO.Path.GetFileName(DownFile);//获取指定路径的文件名和扩展名
                     string folderpath = System.IO.Path.GetDirectoryName(DownFile);//获取指定路径的字符串的目录信息。
@@ -146,7 +145,7 @@ namespace Update
         /// </summary>
         private void GetZip()
         {
-            System.Threading.Thread.Sleep(800);
+            Thread.Sleep(800);
             var results = Tool7Zip.UnCompress7zZip(DownFile, Application.StartupPath, "");//解压下载的文件
             if (results == UnCompressResults.Success)
             {
@@ -159,7 +158,7 @@ namespace Update
                     txtUpdate.AppendText("\r\n更新完成，3秒后重启黑科云！");
                 };
                 Invoke(refresh);
-                System.Threading.Thread.Sleep(3000);
+                Thread.Sleep(3000);
                 System.Diagnostics.Process.Start(Application.StartupPath + @"\WellerexTest.exe");
                 Invoke(new MethodInvoker(Close));
             }

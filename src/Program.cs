@@ -11,7 +11,7 @@ namespace Update
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             if (args.Length > 0)
-                Application.Run(new Update.FrmMain(args));
+                Application.Run(new FrmMain(args));
             else
                 MessageBox.Show("更新程序检测到新版会自动启动，无需人工启动！");
         }

@@ -84,8 +84,7 @@ namespace Update.Comm
                 SevenZip.SevenZipCompressor.SetLibraryPath(_dllPath);
 
                 //判断压缩文件是否存在
-                bool existZipFile = File.Exists(zipFilePathName);
-                if (!existZipFile)
+                if (!File.Exists(zipFilePathName))
                 {
                     MessageBox.Show("解压文件不存在！" + zipFilePathName);
                     return UnCompressResults.SourceObjectNotExist;
